@@ -31,6 +31,7 @@ public static class Program
 
         ClickCoinPast(game, 50);
         Show("counter after clicks", game.bank.counter.text);
+        Show("device vibrations", Handheld.vibrations);
         Host.Click(game.upgrades.upgradebutton1);
         Show("upgrade 1 bought: counter", game.bank.counter.text);
         Show("click value", game.bank.add);
@@ -48,6 +49,8 @@ public static class Program
         Host.Step(0.25f);
         Show("FPS on", game.fps.display_Text.text);
         Host.Click(game.vibrationOff);
+        Host.Click(game.bank.button);
+        Show("vibration off, coin clicked: device vibrations", Handheld.vibrations);
         Host.Click(game.menu.button);
         Show("upgrade menu open", game.menu.menu.activeSelf);
 
@@ -60,6 +63,9 @@ public static class Program
         Show("automation 1 earners", game.bank.auto1);
         Show("automation 1 price", game.automation.upgrade1price.text);
         Show("FPS", game.fps.display_Text.text);
+        ClickCoinPast(game, 60);
+        Host.Click(game.automation.upgradebutton1);
+        Show("automation 1 bought: earners", game.bank.auto1);
 
         Host.Click(game.fpsOff);
         BuyUpgrades(game);
@@ -82,6 +88,15 @@ public static class Program
         Host.Click(game.prestige.prestigebutton1);
         Host.Step(1);
         Show("prestige 1: scene requested", SceneManager.GetActiveScene().name);
+
+        Title("Main game, restarted after a prestige");
+        Host.Restart();
+        game = Scenes.BuildMainGame();
+        Host.Step(1);
+        Show("vibration slider", game.bank.Slider.value);
+        Show("automation 1 earners", game.bank.auto1);
+        Show("automation 1 price", game.automation.upgrade1price.text);
+        Show("scene requested", SceneManager.GetActiveScene().name);
     }
 
     static void PlayReturn()

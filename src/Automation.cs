@@ -85,9 +85,9 @@ public class Automation : MonoBehaviour
     }
 
     /// <summary>
-    /// Sets each tier's starting price and saves it under the "upgradeNprice" key. It does not
-    /// write the "pricep" keys that LoadPrices reads, and it does not clear ButtonPress's own
-    /// counts.
+    /// Sets each tier's starting price and saves it under the "upgradeNprice" key and, through
+    /// SavePrices, under the "pricep" keys that LoadPrices reads. It does not clear ButtonPress's
+    /// own counts.
     /// </summary>
     private void FirstSet() {
         upgrade1price.text = "$" + "50";
@@ -119,6 +119,7 @@ public class Automation : MonoBehaviour
         upgrade6priceprice = 10000;
         PlayerPrefs.SetInt("upgrade6price", upgrade6priceprice);
         auto6 = 0;
+        SavePrices();
     }
 
     /// <summary>
@@ -135,8 +136,7 @@ public class Automation : MonoBehaviour
         {
             buttonscr.currency = buttonscr.currency - upgrade1priceprice;
             buttonscr.display();
-            // The owned count that pays out is ButtonPress.auto1. The local auto1 is a duplicate
-            // that writes to the same "auto1" key.
+            // The owned count that pays out is ButtonPress.auto1. The local auto1 is a duplicate.
             buttonscr.auto1++;
             // Each tier adds a fixed step to its price after a purchase. For tier 1 the price goes
             // 50, 60, 70. The steps for tiers 1 to 6 are 10, 25, 50, 100, 250 and 750.
@@ -148,9 +148,8 @@ public class Automation : MonoBehaviour
             buttonscr.CheckCurrentAutomations();
             print("UpgradeButtoner works");
             auto1++;
-            // This overwrites the "auto1" key that CheckCurrentAutomations just saved, using this
-            // script's own counter. The saved value is only right if both counters agree.
-            PlayerPrefs.SetInt("auto1", auto1);
+            // Saves ButtonPress's count, the one that pays out, under the "auto1" key.
+            PlayerPrefs.SetInt("auto1", buttonscr.auto1);
             SavePrices();
         }
         
@@ -170,7 +169,7 @@ public class Automation : MonoBehaviour
             buttonscr.CheckCurrentAutomations();
             print("UpgradeButtoner2 works");
             auto2++;
-            PlayerPrefs.SetInt("auto2", auto2);
+            PlayerPrefs.SetInt("auto2", buttonscr.auto2);
             SavePrices();
         }
         
@@ -190,7 +189,7 @@ public class Automation : MonoBehaviour
             buttonscr.CheckCurrentAutomations();
             print("UpgradeButtoner3 works");
             auto3++;
-            PlayerPrefs.SetInt("auto3", auto3);
+            PlayerPrefs.SetInt("auto3", buttonscr.auto3);
             SavePrices();
         }
         
@@ -210,7 +209,7 @@ public class Automation : MonoBehaviour
             buttonscr.CheckCurrentAutomations();
             print("UpgradeButtoner4 works");
             auto4++;
-            PlayerPrefs.SetInt("auto4", auto4);
+            PlayerPrefs.SetInt("auto4", buttonscr.auto4);
             SavePrices();
         }
         
@@ -231,7 +230,7 @@ public class Automation : MonoBehaviour
             print("UpgradeButtoner5 works");
 
             auto5++;
-            PlayerPrefs.SetInt("auto5", auto5);
+            PlayerPrefs.SetInt("auto5", buttonscr.auto5);
             SavePrices();
         }
         
@@ -251,7 +250,7 @@ public class Automation : MonoBehaviour
             buttonscr.CheckCurrentAutomations();
             print("UpgradeButtoner6 works");
             auto6++;
-            PlayerPrefs.SetInt("auto6", auto6);
+            PlayerPrefs.SetInt("auto6", buttonscr.auto6);
             SavePrices();
         }
         

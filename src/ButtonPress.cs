@@ -64,8 +64,7 @@ public class ButtonPress : MonoBehaviour {
         }else //retreives data for this new page that keeps track of all things loaded/check points resets
         {
             Debug.Log("NOT First Time Opening");
-            // vibrate is never read back from "vibrate" in Start, so the slider shows the
-            // serialized field value, not the saved setting.
+            vibrate = PlayerPrefs.GetInt("vibrate", 1); //the saved setting, on until it is turned off
             Slider.value = vibrate;
         }
         counter.text = "0"; //initilize bank start
@@ -142,8 +141,8 @@ public class ButtonPress : MonoBehaviour {
 
     //function when button is pressed to give addititve per click
     public void OnButtonPress() {
-        // The vibrate setting is copied into vibrates here but never used to trigger a vibration.
         int vibrates = vibrate;
+        if (vibrates == 1) Handheld.Vibrate(); //vibrates while the setting is on
         currency = currency + add;
         display();
     }

@@ -11,7 +11,7 @@ public class prestigeButtoner : MonoBehaviour
     public UpgradeButtoner upgrade;
     public Text silly;
     /// <summary>
-    /// Set to 1 the first time currency passes 100000. Nothing shown clears it again.
+    /// Set to 1 when currency passes 100000, and back to 0 when it is under the line.
     /// </summary>
     public int press;
     public GameObject prestigebuttonobj1, prestigebuttonobj2, prestigebuttonobj3, prestigebuttonobj4, prestigebuttonobj5;
@@ -37,8 +37,8 @@ public class prestigeButtoner : MonoBehaviour
         if (buttonscr.currency > 100000)
         {
             silly.text = "$"+ buttonscr.currency.ToString() + "K = " + prescurrency.ToString () + "P$";
-            // Because press stays at 1, the reset button is only enabled on the first crossing.
-            // The else branch disables it again every frame.
+            // The reset button is enabled once on each crossing. The else branch disables it
+            // again every frame.
             if (press == 0)
             {
                 resetbutton.interactable = true;
@@ -51,6 +51,7 @@ public class prestigeButtoner : MonoBehaviour
         {
             silly.text = "$100K = 1P$";
             resetbutton.interactable = false;
+            press = 0;
         }
     }
     

@@ -164,6 +164,14 @@ namespace UnityEngine
         public static void Log(object message) => Console.WriteLine(message);
     }
 
+    /// <summary>Counts the vibrations asked of the device.</summary>
+    public static class Handheld
+    {
+        public static int vibrations { get; private set; }
+
+        public static void Vibrate() => vibrations++;
+    }
+
     public struct Resolution
     {
         public int refreshRate;
