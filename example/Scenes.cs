@@ -67,6 +67,7 @@ public static class Scenes
     {
         var scene = new MainGame();
         var bank = scene.bank = Add<ButtonPress>("Bank");
+        bank.pre = ""; // the editor keeps an empty string, not null
         bank.counter = Add<Text>("Counter");
         bank.button = Add<Button>("Coin");
         bank.Slider = Add<Slider>("Vibration slider");
