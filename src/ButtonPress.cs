@@ -73,7 +73,7 @@ public class ButtonPress : MonoBehaviour {
         // The balance is stored as a float under "veryimportant". If the key is missing it loads
         // as 0.
         currency = PlayerPrefs.GetFloat("veryimportant");//Initilization of number for bank
-        add = 1;//add value of +1
+        add = PlayerPrefs.GetFloat("add", 1);//add value, +1 until an upgrade is bought
         auto1 = PlayerPrefs.GetInt("auto1", auto1); //retrieves info after closing automations
         auto2 = PlayerPrefs.GetInt("auto2", auto2); 
         auto3 = PlayerPrefs.GetInt("auto3", auto3);
@@ -106,8 +106,8 @@ public class ButtonPress : MonoBehaviour {
         // changes.
         brick=PlayerPrefs.GetInt("brick");
         display(); //display
-        // CheckCurrentUpgrades runs before the first tick. It may subtract an upgrade's cost again
-        // and multiply add, which starts at 1.
+        // CheckCurrentUpgrades runs before the first tick. Upgrades already applied are saved with
+        // their "ds" flags and add, so their cost is not taken again.
         CheckCurrentUpgrades(); //call funtion to add upgrades to total currency
         CheckCurrentAutomations(); // call funtion to add automations to total currency
         // Only one income loop should run. Calling Start again would start a second loop and
@@ -205,8 +205,6 @@ public class ButtonPress : MonoBehaviour {
         {
             if (upgrade1 == true && upgradeds == false && upgrade2 == false && upgradedsi == false)
             {
-                // The cost is taken from the balance just loaded, which can push the balance below
-                // zero.
                 currency = currency - 50;
                 display();
                 add = add * 2;
@@ -257,6 +255,7 @@ public class ButtonPress : MonoBehaviour {
                 }
             }
         }
+        saveupgrades(); //keeps the applied flags and add for the next launch
     }
 
     public void CheckCurrentAutomations(){ // (same as above but for automations)
@@ -326,6 +325,7 @@ public class ButtonPress : MonoBehaviour {
         PlayerPrefs.SetInt("upgrade4ds", upgrade4ds ? 1 : 0);
         PlayerPrefs.SetInt("upgrade5", upgrade5 ? 1 : 0);
         PlayerPrefs.SetInt("upgrade5ds", upgrade5ds ? 1 : 0);
+        PlayerPrefs.SetFloat("add", add);
     }
 
 

@@ -51,8 +51,8 @@ public class UpgradeButtoner : MonoBehaviour
         LoadUpgradeStatus();
         
         
-        // A missing key reads as 1, so tiers 2-5 are hidden only on the first launch; the key is
-        // then stored as 0.
+        // A missing key reads as 1, so this branch runs only on the first launch; the key is then
+        // stored as 0.
         if (PlayerPrefs.GetInt("FIRSTTIMEOPENING2", 1) == 1)
         {
            Debug.Log("First Time Opening");
@@ -66,6 +66,8 @@ public class UpgradeButtoner : MonoBehaviour
         }
         // Only turns buttons on, for each upac field equal to 1.
         checkButtonStatus();
+        // Sets every button from the loaded flags, so a launch shows what was bought.
+        UpdateButtons();
     }
     /// <summary>
     /// Each call still checks its own flag and currency, so owned or unaffordable tiers are

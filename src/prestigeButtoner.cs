@@ -36,7 +36,7 @@ public class prestigeButtoner : MonoBehaviour
     {
         if (buttonscr.currency > 100000)
         {
-            silly.text = "$"+ buttonscr.currency.ToString() + "K = " + prescurrency.ToString () + "P$";
+            silly.text = "$"+ (buttonscr.currency / 1000).ToString() + "K = " + prescurrency.ToString () + "P$";
             // The reset button is enabled once on each crossing. The else branch disables it
             // again every frame.
             if (press == 0)

@@ -94,7 +94,7 @@ public class ClickerTests : EngineTest
     }
 
     [Fact]
-    public void UpgradeTakesItsCostMultipliesTheClickAndShowsTheNextTier()
+    public void UpgradeTakesItsCostMultipliesTheClickAndShowsTheNextTierAlsoAfterARestart()
     {
         Launch(100);
         Assert.False(game.upgrades.upgradebuttonobj2.activeSelf);
@@ -104,6 +104,13 @@ public class ClickerTests : EngineTest
         Assert.Equal(2, game.bank.add);
         Assert.False(game.upgrades.upgradebutton1.interactable);
         Assert.True(game.upgrades.upgradebuttonobj2.activeSelf);
+
+        Relaunch();
+        Assert.Equal(50, game.bank.currency);
+        Assert.Equal(2, game.bank.add);
+        Assert.False(game.upgrades.upgradebutton1.interactable);
+        Assert.True(game.upgrades.upgradebuttonobj2.activeSelf);
+        Assert.False(game.upgrades.upgradebuttonobj3.activeSelf);
     }
 
     [Fact]
@@ -122,16 +129,6 @@ public class ClickerTests : EngineTest
         }
         Assert.Equal(new[] { 2f, 10, 30, 45, 90 }, adds);
         Assert.Equal(10000 - 50 - 120 - 600 - 1200 - 2450, game.bank.currency);
-    }
-
-    [Fact]
-    public void OnlyTheFirstLaunchHidesTheUpperUpgradeTiers()
-    {
-        Launch();
-        Assert.False(game.upgrades.upgradebuttonobj5.activeSelf);
-
-        Relaunch();
-        Assert.True(game.upgrades.upgradebuttonobj5.activeSelf);
     }
 
     [Fact]
