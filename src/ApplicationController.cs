@@ -39,12 +39,10 @@ public class ApplicationController : MonoBehaviour {
         // value set in Start.
         Application.targetFrameRate = Screen.currentResolution.refreshRate;
         if (fr == 1) {
-            float frame = 0;
             // This is the average over the whole session, frames since launch divided by seconds
             // since launch, not the current rate. For example 3000 frames in 50 seconds shows 60
             // FPS.
-            frame = Time.frameCount / Time.time;
-            avgFrameRate = (int)frame;
+            avgFrameRate = (int)(Time.frameCount / Time.time);
             display_Text.text = avgFrameRate.ToString() + " FPS";
         }else {
             display_Text.text = "";

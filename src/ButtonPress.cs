@@ -141,8 +141,7 @@ public class ButtonPress : MonoBehaviour {
 
     //function when button is pressed to give addititve per click
     public void OnButtonPress() {
-        int vibrates = vibrate;
-        if (vibrates == 1) Handheld.Vibrate(); //vibrates while the setting is on
+        if (vibrate == 1) Handheld.Vibrate(); //vibrates while the setting is on
         currency = currency + add;
         display();
     }

@@ -13,6 +13,6 @@ public class ClonePrefab : MonoBehaviour
         rend = GetComponent<MeshRenderer>();
         // Collect must be a valid index into textures. Reading material gives this renderer its
         // own copy.
-        rend.GetComponent<MeshRenderer>().material.mainTexture = textures[collect];
+        rend.material.mainTexture = textures[collect];
 }
 }

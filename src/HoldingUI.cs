@@ -22,6 +22,6 @@ public class HoldingUI : MonoBehaviour
     public void CollectibleUpdate(int item)
     {
         showSprite.SetActive(true);
-        collectible.GetComponent<Image>().sprite = collectibleSource[item];
+        collectible.sprite = collectibleSource[item];
     }
 }
