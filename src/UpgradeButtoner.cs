@@ -37,7 +37,7 @@ public class UpgradeButtoner : MonoBehaviour
     public int upac5;
     public int upac6;
 
-    private int frme;
+    private int frames;
     
 
     // Start is called before the first frame update
@@ -87,7 +87,7 @@ public class UpgradeButtoner : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        frme++;
+        frames++;
     }
 
     /// <summary>

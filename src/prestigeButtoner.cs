@@ -60,10 +60,10 @@ public class prestigeButtoner : MonoBehaviour
         print("yesyes");
         // For example, 300000 gives 3 prestige points. The value is replaced, not added to.
         prescurrency = buttonscr.currency /100000;
-        TheFinalCountdown();
+        ResetProgress();
     }
 
-    void TheFinalCountdown()
+    void ResetProgress()
     {
         // Currency is cleared before upgrades and automation are reset.
         buttonscr.currency = 0;
